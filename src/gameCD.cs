@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class gameCD : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+
+	/// <summary>
+	/// Hides this panel and sets time scale back to 1 so play resumes.
+	/// </summary>
+	public void OnContinue(){
+		transform.gameObject.SetActive (false);
+		Time.timeScale = 1f;
+	}
+	public void OnExit(){
+		Application.Quit ();
+	}
+}
