@@ -14,10 +14,11 @@ public class gameCD : MonoBehaviour {
 
 
 	/// <summary>
-	/// Hides this panel and sets time scale back to 1 so play resumes.
+	/// Hides this panel, clears the menu flag and sets time scale back to 1 so play resumes.
 	/// </summary>
 	public void OnContinue(){
 		transform.gameObject.SetActive (false);
+		QJ.isMenuView = false;
 		Time.timeScale = 1f;
 	}
 	public void OnExit(){
