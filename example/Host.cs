@@ -69,7 +69,7 @@ public static class Host {
 	static EasyJoystick Joystick() => GameObject.Find("MoveJoystick")?.GetComponent<EasyJoystick>();
 
 	// The active object named or tagged name, nearest to near.
-	public static GameObject Find(string name, GameObject near) =>
+	static GameObject Find(string name, GameObject near) =>
 		Loop.objects.Where(o => o.activeSelf && !ReferenceEquals(o, near) && (o.name.Replace("(Clone)", "") == name || o.tag == name))
 			.OrderBy(o => near == null ? 0 : Math.Pow(o.transform.position.x - near.transform.position.x, 2) + Math.Pow(o.transform.position.y - near.transform.position.y, 2))
 			.FirstOrDefault();
