@@ -10,6 +10,10 @@ public class Monster : MonoBehaviour {
 	void OnEnable(){
 		EasyTouch.On_TouchStart += On_TouchStart;
 	}	
+
+	void OnDisable(){
+		EasyTouch.On_TouchStart -= On_TouchStart;
+	}
 	
 
 	#endregion	

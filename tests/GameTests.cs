@@ -475,5 +475,11 @@ public class GameTests {
 		Assert.InRange(spawned.transform.position.x, -8.9f, 8.9f);
 		EasyTouch.Touch(null);
 		Assert.Single(All("enemy"));
+		// Once the scene is gone, the monster no longer listens.
+		Host.Open("Sample");
+		var stone = new GameObject("stone");
+		EasyTouch.Touch(stone);
+		Play("wait 0.02");
+		Assert.False(stone == null);
 	}
 }
