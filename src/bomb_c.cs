@@ -3,6 +3,8 @@ using UnityEngine;
 public class bomb_c : MonoBehaviour {
 
 	private GameObject bbz;
+	// Set by the first BombDes, so a bomb that two blasts reach in one step explodes once.
+	private bool isDes;
 
 	void Start () {
 		bbz = Resources.Load<GameObject>("bomb/bomb_21");
@@ -21,6 +23,8 @@ public class bomb_c : MonoBehaviour {
 	}
 
 	void BombDes(){
+		if(isDes) return;
+		isDes = true;
 		Instantiate(bbz,transform.position,Quaternion.identity);
 		// Returns the bomb to the player's stock and removes it from the remote-detonate count.
 		QJ.thisBcount++;
