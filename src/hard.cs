@@ -13,7 +13,7 @@ public class hard : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if(QJ.isEHview){
-			if(alpha<255){
+			if(alpha<1){
 				alpha+=0.02f;
 			}
 			ui.color = new Color (ui.color.r, ui.color.g, ui.color.b, alpha);
