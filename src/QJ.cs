@@ -75,6 +75,6 @@ public class QJ{
 		MaxPower = PlayerPrefs.GetFloat("MZDP");
 		Bcount = PlayerPrefs.GetInt("BC");
 		MaxBcount = PlayerPrefs.GetInt("MBC");
-		isYaoKong = (PlayerPrefs.GetInt("YK")==1 ?true:false);
+		isYaoKong = PlayerPrefs.GetInt("YK")==1;
 	}
 }

@@ -39,7 +39,7 @@ public class bpman_c : MonoBehaviour {
 
 	void ChangeID(){
 		// Cycles 0,1,2,0,...; at 2 it wraps to 0 instead of incrementing.
-		movID = movID==2?0:movID+=1;
+		movID = movID==2?0:movID+1;
 	}
 
 	private void bpm_mov(){
@@ -87,9 +87,9 @@ public class bpman_c : MonoBehaviour {
 		if(QJ.ctrlfx==0){
 			// Loads a prefab each step only to borrow its sprite; the path must name a prefab
 			// carrying a SpriteRenderer.
-			gameObject.GetComponent<SpriteRenderer>().sprite = (Resources.Load<SpriteRenderer>("bpman/"+BPStopName[QJ.stopfx-1]).sprite);
+			gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load<SpriteRenderer>("bpman/"+BPStopName[QJ.stopfx-1]).sprite;
 		}else{
-			gameObject.GetComponent<SpriteRenderer>().sprite = (Resources.Load<SpriteRenderer>("bpman/"+BPMoveName[QJ.ctrlfx-1][movID]).sprite);
+			gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load<SpriteRenderer>("bpman/"+BPMoveName[QJ.ctrlfx-1][movID]).sprite;
 		}
 	}
 

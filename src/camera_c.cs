@@ -74,8 +74,7 @@ public class camera_c : MonoBehaviour {
 		for (int i=0; i<15; i++) {
 			for (int j=0; j<27; j++) {
 				int type=map_d.allmap[0][i][j];
-				int a=10;
-				Instantiate(mapobj[type],new Vector3(JZXY+j*zkwh,-ZeroXY.y-i*zkwh-zkwh/2f,a),Quaternion.identity);
+				Instantiate(mapobj[type],new Vector3(JZXY+j*zkwh,-ZeroXY.y-i*zkwh-zkwh/2f,10),Quaternion.identity);
 			}
 		}
 		// Slot 0 is reused for tile_04, which fills the random block cells.

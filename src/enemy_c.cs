@@ -21,8 +21,7 @@ public class enemy_c : MonoBehaviour {
 		// 0 up, 1 down, 2 left, 3 right, matching Emov.
 		ran = Random.Range(0,4);
 		InvokeRepeating("ranfx",3f,0);
-		string thisE = transform.gameObject.tag;
-		int myTypeValue = type(thisE);
+		int myTypeValue = type(transform.gameObject.tag);
 		//初始化自己的数据
 		Dname = EnameDie[myTypeValue];
 		movespeed = enemy_d.Mspeed[myTypeValue];
@@ -46,8 +45,8 @@ public class enemy_c : MonoBehaviour {
 	int type(string enemy_tag){
 		// An unknown tag falls back to type 0.
 		int id = 0;
-		for(int i=0;i<this.Etag.Length;i++){
-			if(enemy_tag==this.Etag[i]){
+		for(int i=0;i<Etag.Length;i++){
+			if(enemy_tag==Etag[i]){
 				id=i;
 				break;
 			}

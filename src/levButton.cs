@@ -42,7 +42,7 @@ public class levButton : MonoBehaviour {
 			ChangeLabel(ItemLev,"LV/MLV "+(QJ.Bcount-1).ToString()+"/"+QJ.MaxBcount.ToString());		
 		}
 		if (id == 2) {
-			ChangeLabel(ItemLev,"LV/MLV "+(QJ.movespeed).ToString()+"/"+QJ.MaxSpeed.ToString());		
+			ChangeLabel(ItemLev,"LV/MLV "+QJ.movespeed.ToString()+"/"+QJ.MaxSpeed.ToString());		
 		}
 		string str;
 		if(QJ.isYaoKong){
