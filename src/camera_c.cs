@@ -82,18 +82,18 @@ public class camera_c : MonoBehaviour {
 		// Only inner cells, rows 1..13 and columns 1..25, are filled.
 		for (int i=1; i<14; i++) {
 			for (int j=1; j<26; j++) {
-				bool flag=true;
+				bool canFill=true;
 				int r=Random.Range(0,10);
 				int rr=Random.Range(0,10);
 				// Cells (1,1), (1,2) and (2,1) get neither blocks nor enemies.
 				if ((j == 1 && i == 1) || (j == 2 && i == 1) || (j == 1 && i == 2)) {
-					flag = false;		
+					canFill = false;		
 				}
 				// Odd r, half the time, places a block; cells with both row and column even are
 				// skipped.
 				if(r%2>0){
 					if(j%2==1||i%2==1){
-						if(flag){
+						if(canFill){
 							Instantiate(mapobj[0],new Vector3(JZXY+j*zkwh,-ZeroXY.y-i*zkwh-zkwh/2f,7),Quaternion.identity);
 						}
 
@@ -103,7 +103,7 @@ public class camera_c : MonoBehaviour {
 					if(j%2==1||i%2==1){
 						// rr of 0 or 7 is 2 in 10, so with even r about one eligible cell in ten
 						// gets an enemy.
-						if(rr%7==0&&flag)
+						if(rr%7==0&&canFill)
 							newEnemy(new Vector3(JZXY+j*zkwh,-ZeroXY.y-i*zkwh-zkwh/2f,5));
 
 					}
@@ -139,28 +139,28 @@ public class camera_c : MonoBehaviour {
 	int ranEnemy2(float E1,float E2,float E3,float E4,float E5){
 
 		int r = Random.Range (0, 100);
-		int a = 0;
+		int ranResult = 0;
 		float[] chance1={E1,E1+E2};
 		float[] chance2={E1+E2,E1+E2+E3};
 		float[] chance3={E1+E2+E3,E1+E2+E3+E4};
 		float[] chance4={E1+E2+E3+E4,E1+E2+E3+E4+E5};
 		
 		if (r < E1) {
-			a = 0;
+			ranResult = 0;
 		}
 		if ((r>E1)&&(r<=chance1[1])) {
-			a=1;		
+			ranResult=1;		
 		}
 		if ((r>chance1[1])&&(r<=chance2[1])) {
-			a=2;		
+			ranResult=2;		
 		}
 		if ((r>chance2[1])&&(r<=chance3[1])) {
-			a=3;		
+			ranResult=3;		
 		}
 		if ((r>chance3[1])&&(r<=chance4[1])) {
-			a=4;		
+			ranResult=4;		
 		}
-		return a;
+		return ranResult;
 	}
 	/// <summary>
 	/// Static so the HUD can be refreshed from elsewhere; needs Start to have found the labels
