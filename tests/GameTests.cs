@@ -1,4 +1,4 @@
-// One test a job of ../shared/JOBS.md, then the rules they rest on. Each test lays its scene out
+// One test a task the game does, then the rules they rest on. Each test lays its scene out
 // with the example's scene builder and plays it with the example's commands. The scripts share
 // static state, so the tests run one at a time and each sets what it relies on.
 using System;
@@ -16,6 +16,7 @@ public class GameTests {
 		Application.platform = RuntimePlatform.LinuxPlayer;
 		Application.quit = false;
 		Input.axes.Clear();
+		Host.Do("stick 0 0");
 		QJ.money = 100; QJ.Level = 0; QJ.isHard = 0; QJ.isWin = true; QJ.isEHview = false;
 		QJ.ZDpower = 0; QJ.MaxPower = 1; QJ.Bcount = 1; QJ.MaxBcount = 2; QJ.movespeed = 0; QJ.MaxSpeed = 1;
 		QJ.isYaoKong = false; QJ.isBZ = false; QJ.isSet = false; QJ.BombViewCount = 0; QJ.Ecount = 0;
@@ -55,7 +56,7 @@ public class GameTests {
 	static GameObject Enemy => Loop.objects.First(o => o.tag.StartsWith("enemy"));
 
 	[Fact]
-	public void Job01_StartMenuFadesInAndPicksTheDifficulty() {
+	public void StartMenuFadesInAndPicksTheDifficulty() {
 		Host.Open("Logo");
 		Play("wait 0.1");
 		Assert.Equal(0, GameObject.Find("easy").GetComponent<UISprite>().color.a);
@@ -72,7 +73,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job02_NoNetworkLoadsNoNetWhoseButtonQuits() {
+	public void NoNetworkLoadsNoNetWhoseButtonQuits() {
 		Application.internetReachability = NetworkReachability.NotReachable;
 		Host.Open("Logo");
 		Play("wait 0.04");
@@ -88,7 +89,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job03_InstructionsGoBackOnAPress() {
+	public void InstructionsGoBackOnAPress() {
 		Host.Open("Logo");
 		Play("click OnSMClick", "wait 0.04");
 		Assert.Equal("SM", Application.loadedLevelName);
@@ -99,7 +100,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job04_ContinueLoadsTheSaveIfAny() {
+	public void ContinueLoadsTheSaveIfAny() {
 		QJ.Level = 4; QJ.isHard = 1; QJ.money = 77; QJ.ZDpower = 2; QJ.MaxPower = 3;
 		QJ.Bcount = 2; QJ.MaxBcount = 3; QJ.movespeed = 1; QJ.MaxSpeed = 2; QJ.isYaoKong = true;
 		QJ.Save();
@@ -120,7 +121,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job05_LevelScreenShowsTheLevelAndStartsIt() {
+	public void LevelScreenShowsTheLevelAndStartsIt() {
 		QJ.Level = 2;
 		Host.Open("Level");
 		Assert.Contains("ads: pop-up ad", Output("wait 0.02"));
@@ -146,7 +147,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job06_ShopStepsThroughTheUpgradesAndSells() {
+	public void ShopStepsThroughTheUpgradesAndSells() {
 		QJ.money = 1000;
 		Host.Open("Level");
 		Play("wait 0.02", "click Lclick");
@@ -162,7 +163,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job06Rules_NoMoneyNoSaleHardRaisesOnlyTheCapRemoteOnce() {
+	public void NoMoneyNoSaleHardRaisesOnlyTheCapRemoteOnce() {
 		QJ.isHard = 1; QJ.money = 300;
 		Host.Open("Level");
 		Play("wait 0.02", "click Buy");
@@ -175,7 +176,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job07_MainLaysOutTheMapEnemiesAndHud() {
+	public void MainLaysOutTheMapEnemiesAndHud() {
 		QJ.Level = 3; QJ.ZDpower = 1; QJ.MaxPower = 2; QJ.money = 42; QJ.isYaoKong = true;
 		Host.Open("Main");
 		Play("wait 0.02");
@@ -189,7 +190,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job07Rules_PastLevel19AndNothingOnTheStartOrPillars() {
+	public void PastLevel19AndNothingOnTheStartOrPillars() {
 		QJ.Level = 25;
 		Host.Open("Main");
 		Play("wait 0.02");
@@ -206,7 +207,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job08_JoystickWalksThePlayerAndTheCameraFollows() {
+	public void JoystickWalksThePlayerAndTheCameraFollows() {
 		QJ.movespeed = 2;
 		Host.Open("Main");
 		Play("wait 0.02", "stick 1 0", "wait 1");
@@ -227,7 +228,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job09_KeyboardDrivesTheJoystickOnWindowsOnly() {
+	public void KeyboardDrivesTheJoystickOnWindowsOnly() {
 		Input.axes["Horizontal"] = -1;
 		Host.Open("Main");
 		Play("wait 0.04");
@@ -243,7 +244,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job10_BombExplodesIntoABlastAndComesBack() {
+	public void BombExplodesIntoABlastAndComesBack() {
 		QJ.ZDpower = 1;
 		Host.Open("Main");
 		Play("wait 0.02", "button SetBomb", "wait 0.04");
@@ -261,7 +262,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job10Rules_StockChainAndSolidOnceLeft() {
+	public void StockChainAndSolidOnceLeft() {
 		QJ.Bcount = 2;
 		Host.Open("Main");
 		Play("wait 0.02", "button SetBomb", "stick 1 0", "wait 0.5", "stick 0 0", "button SetBomb", "button SetBomb", "wait 0.04");
@@ -277,7 +278,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job11_RemoteBombsWaitForTheButton() {
+	public void RemoteBombsWaitForTheButton() {
 		QJ.isYaoKong = true; QJ.Bcount = 2;
 		Host.Open("Main");
 		Play("wait 0.02", "button SetBomb", "wait 0.04", "button SetBomb", "wait 3");
@@ -290,7 +291,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job12_BlastBreaksBlocksThatSometimesLeaveABonus() {
+	public void BlastBreaksBlocksThatSometimesLeaveABonus() {
 		Host.Open("Main");
 		Play("wait 0.02");
 		var blocks = All("tile_04").Length;
@@ -305,7 +306,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job13_BonusRaisesAnUpgradeAndABlastOnItReleasesEnemies() {
+	public void BonusRaisesAnUpgradeAndABlastOnItReleasesEnemies() {
 		QJ.MaxPower = 2;
 		Host.Open("Main");
 		Play("wait 0.02");
@@ -325,7 +326,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job13Rules_BonusesKeepWithinTheirCaps() {
+	public void BonusesKeepWithinTheirCaps() {
 		QJ.ZDpower = 1; QJ.Bcount = 2; QJ.movespeed = 1;
 		Host.Open("Main");
 		Play("wait 0.02");
@@ -341,7 +342,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job14_EnemiesWalkAndDieIntoACoin() {
+	public void EnemiesWalkAndDieIntoACoin() {
 		Host.Open("Main");
 		Play("wait 0.04");
 		var enemy = Enemy;
@@ -366,7 +367,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job15_CoinsPayAndGoOnHard() {
+	public void CoinsPayAndGoOnHard() {
 		Host.Open("Main");
 		Play("wait 0.02");
 		Spawn("coin/coin_02", Player);
@@ -384,7 +385,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job16_ShieldThenDeathBackToTheLevelScreen() {
+	public void ShieldThenDeathBackToTheLevelScreen() {
 		QJ.money = 90; QJ.ZDpower = 1;
 		Host.Open("Main");
 		Play("wait 0.04");
@@ -407,7 +408,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job17_LastEnemyDownClearsTheLevel() {
+	public void LastEnemyDownClearsTheLevel() {
 		Host.Open("Main");
 		Play("wait 0.04");
 		QJ.Ecount = 1;
@@ -419,7 +420,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job18_PauseMenuStopsTimeUntilContinue() {
+	public void PauseMenuStopsTimeUntilContinue() {
 		Host.Open("Main");
 		Play("wait 0.02", "stick 1 0", "button Menu", "wait 1");
 		Assert.True(GameObject.Find("GPanel") != null);
@@ -439,7 +440,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job19_BackKeyAsksForTheExitDialog() {
+	public void BackKeyAsksForTheExitDialog() {
 		Host.Open("Main");
 		Play("wait 0.02");
 		Assert.Contains("ads: exit dialog", Output("key Escape"));
@@ -447,7 +448,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job20_ExitButtonAndBullet() {
+	public void ExitButtonAndBullet() {
 		Host.Open("Sample");
 		new GameObject("exit", typeof(ExitButton));
 		Play("button Anything", "wait 0.02");
@@ -460,7 +461,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job21_TouchReplacesTheObjectWithAMonsterUpTop() {
+	public void TouchReplacesTheObjectWithAMonsterUpTop() {
 		Host.Open("Sample");
 		var camera = new GameObject("camera", typeof(Camera)) { tag = "MainCamera" };
 		var monster = new GameObject("monster", typeof(Monster));
